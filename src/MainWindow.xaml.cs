@@ -80,6 +80,7 @@ namespace SmartX
             {
                 MessageBox.Show(Utility.sGetCurrentUser + " " + Admin);
                 Application.Current.Windows[0].Close();
+                return;
             }
 
             // Pageload reads this file, so it must exist before the labels are filled.
@@ -135,18 +136,18 @@ namespace SmartX
             lblHeader.Text = "";
             EMClblHeader.Text = "";
             venu.Title = Utility.GetCurrentUser();
-            // Only entries whose decrypted text contains the torritix host name are checked. Each
-            // is decrypted twice, once for the filter and once for the result.
-            IEnumerable<string> text = from line in File.ReadAllLines(Utility.mydocpath)
-                                       where Encrypt.DecryptString(line).Contains("www.torritix.com")
-                                       select
-                                       Encrypt.DecryptString(line);
-            // If the read fails this holds the exception message, not the hosts file. The Contains
-            // checks below then run against that message.
-            var gethostfilecontent = GetHostFileText();
-
             try
             {
+                // Only entries whose decrypted text contains the torritix host name are checked. Each
+                // is decrypted twice, once for the filter and once for the result.
+                IEnumerable<string> text = from line in File.ReadAllLines(Utility.mydocpath)
+                                           where Encrypt.DecryptString(line).Contains("www.torritix.com")
+                                           select
+                                           Encrypt.DecryptString(line);
+                // If the read fails this holds the exception message, not the hosts file. The Contains
+                // checks below then run against that message.
+                var gethostfilecontent = GetHostFileText();
+
                 // The first entry whose address is found in the hosts file wins and ends the loop,
                 // so entry order in the encrypted file decides which environment is shown when
                 // several match.
@@ -375,9 +376,7 @@ namespace SmartX
 
                 // Must run before new entries are appended. Otherwise lines from the previous
                 // environment would remain alongside the new ones.
-                DeleteLinesFromFile();
-
-                return true;
+                return DeleteLinesFromFile();
             }
             catch (Exception e)
             {
@@ -391,7 +390,7 @@ namespace SmartX
         /// prefix. Matching is by substring, so any unrelated line containing one of these
         /// addresses is removed too.
         /// </summary>
-        private void DeleteLinesFromFile()
+        private bool DeleteLinesFromFile()
         {
             //Remove the specific lines from Host file
             string[] lines = ListofEntryes();
@@ -410,7 +409,7 @@ namespace SmartX
                     }
                 }
             }
-            WriteTexttoHostFile(newFile);
+            return WriteTexttoHostFile(newFile);
         }
 
         private static string[] ReadAllLinesfromMyDocPath()
@@ -419,7 +418,7 @@ namespace SmartX
             try
             {
                 return (from str in trimKeyValuepair
-                        select Regex.Replace(RemoveA(Encrypt.DecryptString(str)), "[a-zA-Z\\-s]+", string.Empty).TrimEnd('.').Trim()).ToArray().ToArray().Distinct().ToArray();
+                        select Regex.Replace(RemoveA(Encrypt.DecryptString(str)), "[a-zA-Z\\-s]+", string.Empty).TrimEnd('.').Trim()).Where(pattern => pattern.Length > 0).ToArray().ToArray().Distinct().ToArray();
 
             }
             catch (Exception e)

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.Deployment.Application;
@@ -46,7 +47,7 @@ namespace SmartX
             {
                 DirectoryInfo dInfo = new DirectoryInfo(Hostpath);
                 DirectorySecurity dSecurity = dInfo.GetAccessControl();
-                dSecurity.AddAccessRule(new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.WorldSid, null), FileSystemRights.FullControl, InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit, PropagationFlags.NoPropagateInherit, AccessControlType.Allow));
+                dSecurity.AddAccessRule(new FileSystemAccessRule(WindowsIdentity.GetCurrent().User, FileSystemRights.FullControl, InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit, PropagationFlags.NoPropagateInherit, AccessControlType.Allow));
                 dInfo.SetAccessControl(dSecurity);
                 return "";
             }
@@ -62,7 +63,7 @@ namespace SmartX
             DataTable myData = new DataTable();
             DataSet ds = new DataSet();
             flag = true;
-            SqlConnection MycnnTestOnline = new SqlConnection("Data Source=dbserver.example;Initial Catalog=HostEntriesDb; user id=YOUR_DB_USER; password=YOUR_DB_PASSWORD");
+            SqlConnection MycnnTestOnline = new SqlConnection(ConfigurationManager.ConnectionStrings["HostEntriesDb"].ConnectionString);
             try
             {
                 ApplicationDeployment ad = ApplicationDeployment.CurrentDeployment;
@@ -84,6 +85,10 @@ namespace SmartX
             {
                 flag = false;
                 MessageBox.Show(ex.Message, loggedInUser);
+            }
+            finally
+            {
+                MycnnTestOnline.Dispose();
             }
             return myData;
         }
