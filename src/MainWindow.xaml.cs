@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using SmartX.SmartXUtility;
-using ClipboardI = System.Windows.Clipboard;
 
 namespace SmartX
 {
@@ -418,7 +417,7 @@ namespace SmartX
             try
             {
                 return (from str in trimKeyValuepair
-                        select Regex.Replace(RemoveA(Encrypt.DecryptString(str)), "[a-zA-Z\\-s]+", string.Empty).TrimEnd('.').Trim()).Where(pattern => pattern.Length > 0).ToArray().ToArray().Distinct().ToArray();
+                        select Regex.Replace(RemoveA(Encrypt.DecryptString(str)), "[a-zA-Z\\-s]+", string.Empty).TrimEnd('.').Trim()).Where(pattern => pattern.Length > 0).Distinct().ToArray();
 
             }
             catch (Exception e)
@@ -696,7 +695,7 @@ namespace SmartX
             {
 
                 // Copies the output before clearing it, so the result is not lost.
-                ClipboardI.SetText(txtDecryptText.Text);
+                Clipboard.SetText(txtDecryptText.Text);
                 txtDecryptText.Text = "";
                 txtEncryptText.Text = "";
             }

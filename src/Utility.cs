@@ -107,7 +107,7 @@ namespace SmartX
                 {
                     foreach (DataRow dr in myDataTable.Rows)
                     {
-                        DocWriter.WriteLine(SmartXUtility.Encrypt.EncryptString(dr["EnvID"].ToString().Trim() + "=" + dr["IP"].ToString().Trim() + " " + dr["Site"].ToString().Trim()));
+                        DocWriter.WriteLine(Encrypt.EncryptString(dr["EnvID"].ToString().Trim() + "=" + dr["IP"].ToString().Trim() + " " + dr["Site"].ToString().Trim()));
                     }
                 }
                 MessageBox.Show("Imported all Host Entries", loggedInUser);
