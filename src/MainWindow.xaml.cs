@@ -21,7 +21,7 @@ namespace SmartX
 
         public const string Admin = "Please run in Run As Administrator mode after right click on the application for first time only.";
         public const string Space = " ";
-        public const string Emptry = "";
+        public const string Empty = "";
         public const string ExceptionMessage = "Exception";
         public const string DefaultRemove = "# ENV";
         public const string NowitsGE1 = "Now its GE1";
@@ -40,19 +40,19 @@ namespace SmartX
         public const string HeaderNowitsPERF = "# ENV PERF";
 
         public const string NowitsEMCGE1 = "Now its RENRILIO GE1";
-        public const string HeaderNowitEMCsGE1 = "# ENV RENRILIO GE1";
+        public const string HeaderNowitsEMCGE1 = "# ENV RENRILIO GE1";
 
         public const string NowitsEMCGE2 = "Now its RENRILIO GE2";
-        public const string HeaderNowitEMCsGE2 = "# ENV RENRILIO GE2";
+        public const string HeaderNowitsEMCGE2 = "# ENV RENRILIO GE2";
 
         public const string NowitsEMCGE3 = "Now its RENRILIO GE3";
-        public const string HeaderNowitEMCsGE3 = "# ENV RENRILIO GE3";
+        public const string HeaderNowitsEMCGE3 = "# ENV RENRILIO GE3";
 
         public const string NowitsEMCGE4 = "Now its RENRILIO GE4";
-        public const string HeaderNowitEMCsGE4 = "# ENV RENRILIO GE4";
+        public const string HeaderNowitsEMCGE4 = "# ENV RENRILIO GE4";
 
         public const string NowitsEMCPROD = "Now its RENRILIO PROD";
-        public const string HeaderNowitEMCsPROD = "# ENV RENRILIO PROD";
+        public const string HeaderNowitsEMCPROD = "# ENV RENRILIO PROD";
 
         public const string NowitsEMCPERF = "Now its RENRILIO PERF";
         public const string HeaderNowitsEMCPERF = "# ENV RENRILIO PERF";
@@ -327,8 +327,8 @@ namespace SmartX
         /// </summary>
         private void TextBoxupdate(IEnumerable<string> EntryLines, int i)
         {
-            TorritixEditor.Text = Emptry;
-            RENRILIOEditor.Text = Emptry;
+            TorritixEditor.Text = Empty;
+            RENRILIOEditor.Text = Empty;
             foreach (var line in EntryLines)
             {
 
@@ -413,10 +413,10 @@ namespace SmartX
 
         private static string[] ReadAllLinesfromMyDocPath()
         {
-            var trimKeyValuepair = File.ReadAllLines(Utility.mydocpath);
+            var encryptedLines = File.ReadAllLines(Utility.mydocpath);
             try
             {
-                return (from str in trimKeyValuepair
+                return (from str in encryptedLines
                         select Regex.Replace(RemoveA(Encrypt.DecryptString(str)), "[a-zA-Z\\-s]+", string.Empty).TrimEnd('.').Trim()).Where(pattern => pattern.Length > 0).Distinct().ToArray();
 
             }
@@ -503,19 +503,19 @@ namespace SmartX
                     environmentName = NowitsGE4;
                     break;
                 case "5":
-                    listofEntrys.Add(HeaderNowitEMCsGE1);
+                    listofEntrys.Add(HeaderNowitsEMCGE1);
                     environmentName = NowitsEMCGE1;
                     break;
                 case "6":
-                    listofEntrys.Add(HeaderNowitEMCsGE2);
+                    listofEntrys.Add(HeaderNowitsEMCGE2);
                     environmentName = NowitsEMCGE2;
                     break;
                 case "7":
-                    listofEntrys.Add(HeaderNowitEMCsGE3);
+                    listofEntrys.Add(HeaderNowitsEMCGE3);
                     environmentName = NowitsEMCGE3;
                     break;
                 case "8":
-                    listofEntrys.Add(HeaderNowitEMCsGE4);
+                    listofEntrys.Add(HeaderNowitsEMCGE4);
                     environmentName = NowitsEMCGE4;
                     break;
                 case "9":
@@ -523,7 +523,7 @@ namespace SmartX
                     // least one entry is written.
                     TorritixEditor.Text = "";
                     RENRILIOEditor.Text = "";
-                    listofEntrys.Add(HeaderNowitEMCsPROD);
+                    listofEntrys.Add(HeaderNowitsEMCPROD);
                     environmentName = NowitsEMCPROD;
                     break;
                 case "10":
